@@ -18,9 +18,9 @@ namespace II_kolokvijum
         public static bool ManjeOdDvadeset(Sportista s)
         {
             var danas = DateTime.Today;
-            // The cutoff is today minus 21 years, so this returns true for anyone born after that
-            // date, which means anyone younger than 21, not 20.
-            var dvadesetGodQmo = danas.AddYears(-21);
+            // The cutoff is today minus 20 years, so this returns true for anyone born after that
+            // date, which means anyone younger than 20.
+            var dvadesetGodQmo = danas.AddYears(-20);
             if(s.datumRodjenja > dvadesetGodQmo)
             {
                 return true;
