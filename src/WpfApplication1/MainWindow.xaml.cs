@@ -38,8 +38,9 @@ namespace WpfApplication1
         {
             this.sportisti.Items.Clear();
             // Passing "greater than" as the ordering condition puts the highest usefulness score
-            // first; with no file loaded, lista is null and this throws.
-            this.Osvezi(this.sportisti, this.lista.VratiSortiranuListu((a,b)=>a.IndexKorisnosti>b.IndexKorisnosti).VratiEnumerator());
+            // first; with no file loaded, lista is null and the box stays empty.
+            if (this.lista != null)
+                this.Osvezi(this.sportisti, this.lista.VratiSortiranuListu((a,b)=>a.IndexKorisnosti>b.IndexKorisnosti).VratiEnumerator());
 
 
         }
@@ -47,19 +48,21 @@ namespace WpfApplication1
         private void button5_Click(object sender, RoutedEventArgs e)
         {
             sportisti.Items.Clear();
-            this.Osvezi(this.sportisti, lista.VratiEnumeratorPremaSelekciji(x => x.PolSportiste == Pol.zenski));
+            if (lista != null)
+                this.Osvezi(this.sportisti, lista.VratiEnumeratorPremaSelekciji(x => x.PolSportiste == Pol.zenski));
 
         }
 
         private void button6_Click(object sender, RoutedEventArgs e)
         {
             sportisti.Items.Clear();
-            // Each filter returns null when nothing matches, so an empty step makes the next call
-            // throw. The cast in the comparer holds only because non-footballers were filtered out
-            // first.
-            var l = this.lista.VratiListuPremaSelekciji(x => x is Fudbaler).VratiListuPremaSelekciji(x => x.PolSportiste == Pol.muski).
-                VratiListuPremaSelekciji(Sportista.ManjeOdDvadeset).VratiSortiranuListu((x, y) => ((Fudbaler)x).BrojGolova > ((Fudbaler)y).BrojGolova);
-            this.Osvezi(sportisti,l.VratiEnumerator());
+            // Each filter returns null when nothing matches, so an empty step, like no file loaded,
+            // leaves the box empty. The cast in the comparer holds only because non-footballers
+            // were filtered out first.
+            var l = this.lista?.VratiListuPremaSelekciji(x => x is Fudbaler)?.VratiListuPremaSelekciji(x => x.PolSportiste == Pol.muski)?.
+                VratiListuPremaSelekciji(Sportista.ManjeOdDvadeset)?.VratiSortiranuListu((x, y) => ((Fudbaler)x).BrojGolova > ((Fudbaler)y).BrojGolova);
+            if (l != null)
+                this.Osvezi(sportisti,l.VratiEnumerator());
         }
 
         private void button2_Click(object sender, RoutedEventArgs e)
@@ -99,8 +102,10 @@ namespace WpfApplication1
                     lista.Add(noviFudbaler);
 
             }
-            // The list holds both sports, so only footballers are shown in this box.
-            this.Osvezi(this.listBox2, this.lista.VratiEnumeratorPremaSelekciji(x=>x is Fudbaler));
+            // The list holds both sports, so only footballers are shown in this box; a file with
+            // only its header row leaves lista null when nothing was loaded before.
+            if (this.lista != null)
+                this.Osvezi(this.listBox2, this.lista.VratiEnumeratorPremaSelekciji(x=>x is Fudbaler));
 
 
         }
@@ -136,7 +141,8 @@ namespace WpfApplication1
                     lista.Add(noviKosarkas);
 
             }
-            this.Osvezi(this.listBox1, this.lista.VratiEnumeratorPremaSelekciji(x=> x is Kosarkas));
+            if (this.lista != null)
+                this.Osvezi(this.listBox1, this.lista.VratiEnumeratorPremaSelekciji(x=> x is Kosarkas));
 
         }
 
