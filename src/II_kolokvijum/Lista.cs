@@ -29,10 +29,11 @@ namespace II_kolokvijum
             get
             {
                 var l = this;
-                // Walks one node per step, so a lookup costs O(index).
-                for (int i = 0; i < index; i++)
+                // Walks one node per step, so a lookup costs O(index); past the end there is no
+                // node and the result is the default value, null for athletes.
+                for (int i = 0; i < index && l != null; i++)
                     l = l.sledeci;
-                return l.vrednost;
+                return l == null ? default(Type) : l.vrednost;
             }
         }
 

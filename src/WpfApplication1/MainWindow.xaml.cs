@@ -164,10 +164,10 @@ namespace WpfApplication1
 
         private void button3_Click_1(object sender, RoutedEventArgs e)
         {
-            // The index is zero-based from the head. An index past the end or a non-number throws,
-            // and a negative index returns the head.
-            Sportista sportista = lista[int.Parse(textBox1.Text)];
-            label2.Content = sportista.ToString();
+            // The index is zero-based from the head. An index past the end, a non-number or no
+            // file loaded clears the label, and a negative index returns the head.
+            Sportista sportista = lista != null && int.TryParse(textBox1.Text, out int index) ? lista[index] : null;
+            label2.Content = sportista?.ToString();
         }
     }
 }

@@ -107,13 +107,14 @@ namespace II_kolokvijum.Tests
         }
 
         [Fact]
-        public void AthleteByPosition_PastTheEndThrows()
+        public void AthleteByPosition_PastTheEndIsNull()
         {
             var lista = Ucitaj(
                 new Kosarkas("K1", "Marko", "Petrovic", Rodjen, Pol.muski, 20, 5, 10),
                 new Fudbaler("F1", "Stefan", "Nikolic", Rodjen, Pol.muski, 3, 2));
 
-            Assert.Throws<NullReferenceException>(() => lista[2]);
+            Assert.Null(lista[2]);
+            Assert.Null(lista[3]);
         }
     }
 }
