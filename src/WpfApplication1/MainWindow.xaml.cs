@@ -68,39 +68,40 @@ namespace WpfApplication1
         private void button2_Click(object sender, RoutedEventArgs e)
         {
             var s = AppDomain.CurrentDomain.BaseDirectory;
-            // The file is read from the program folder. The reader is never disposed, so the file
-            // handle stays open until collection.
-            var reader = new StreamReader(s+"fudbaleri.csv");
-            // Skips the header row.
-            reader.ReadLine();
-            while(!reader.EndOfStream)
+            // The file is read from the program folder, and the reader is closed when the block ends.
+            using (var reader = new StreamReader(s+"fudbaleri.csv"))
             {
-                string line = reader.ReadLine();
-                var dijelovi = line.Split(',');
-                var reg = dijelovi[0];
-                var ime = dijelovi[1];
-                var prezime = dijelovi[2];
-                string[] pom = dijelovi[3].Split('.');
-                // The date field is day.month.year, e.g. "05.03.2001" becomes 2001-03-05; any
-                // other shape throws.
-                var datumRodjenja = new DateTime(int.Parse(pom[2]), int.Parse(pom[1]), int.Parse(pom[0]));
-                var brojGolova = int.Parse(dijelovi[4]);
-                var brojAsistencija= int.Parse(dijelovi[5]);
-                Pol pol;
-                // Only an exact "m" means male; every other value, including a trailing space,
-                // becomes female.
-                if (dijelovi[6] == "m")
-                    pol = Pol.muski;
-                else
-                    pol = Pol.zenski;
+                // Skips the header row.
+                reader.ReadLine();
+                while(!reader.EndOfStream)
+                {
+                    string line = reader.ReadLine();
+                    var dijelovi = line.Split(',');
+                    var reg = dijelovi[0];
+                    var ime = dijelovi[1];
+                    var prezime = dijelovi[2];
+                    string[] pom = dijelovi[3].Split('.');
+                    // The date field is day.month.year, e.g. "05.03.2001" becomes 2001-03-05; any
+                    // other shape throws.
+                    var datumRodjenja = new DateTime(int.Parse(pom[2]), int.Parse(pom[1]), int.Parse(pom[0]));
+                    var brojGolova = int.Parse(dijelovi[4]);
+                    var brojAsistencija= int.Parse(dijelovi[5]);
+                    Pol pol;
+                    // Only an exact "m" means male; every other value, including a trailing space,
+                    // becomes female.
+                    if (dijelovi[6] == "m")
+                        pol = Pol.muski;
+                    else
+                        pol = Pol.zenski;
 
-                var noviFudbaler = new Fudbaler(reg, ime, prezime, datumRodjenja, pol,brojGolova,brojAsistencija);
-                // The first athlete read becomes the head node, because Lista has no empty state.
-                if (lista == null)
-                    lista = new Lista<Sportista>(noviFudbaler);
-                else
-                    lista.Add(noviFudbaler);
+                    var noviFudbaler = new Fudbaler(reg, ime, prezime, datumRodjenja, pol,brojGolova,brojAsistencija);
+                    // The first athlete read becomes the head node, because Lista has no empty state.
+                    if (lista == null)
+                        lista = new Lista<Sportista>(noviFudbaler);
+                    else
+                        lista.Add(noviFudbaler);
 
+                }
             }
             // The list holds both sports, so only footballers are shown in this box; a file with
             // only its header row leaves lista null when nothing was loaded before.
@@ -113,33 +114,35 @@ namespace WpfApplication1
         private void button1_Click(object sender, RoutedEventArgs e)
         {
             var s = AppDomain.CurrentDomain.BaseDirectory;
-            var reader = new StreamReader(s+"kosarkasi.csv");
-            reader.ReadLine();
-            while (!reader.EndOfStream)
+            using (var reader = new StreamReader(s+"kosarkasi.csv"))
             {
-                string line = reader.ReadLine();
-                var dijelovi = line.Split(',');
-                var reg = dijelovi[0];
-                var ime = dijelovi[1];
-                var prezime = dijelovi[2];
-                string[] pom = dijelovi[3].Split('.');
-                var datumRodjenja = new DateTime(int.Parse(pom[2]), int.Parse(pom[1]), int.Parse(pom[0]));
-                var brojPoena = int.Parse(dijelovi[4]);
-                var brojAsistencija = int.Parse(dijelovi[5]);
-                var brojSkokova = int.Parse(dijelovi[6]);
-                Pol pol;
-                // The sex field is the eighth column here but the seventh in the football file.
-                if (dijelovi[7] == "m")
-                    pol = Pol.muski;
-                else
-                    pol = Pol.zenski;
+                reader.ReadLine();
+                while (!reader.EndOfStream)
+                {
+                    string line = reader.ReadLine();
+                    var dijelovi = line.Split(',');
+                    var reg = dijelovi[0];
+                    var ime = dijelovi[1];
+                    var prezime = dijelovi[2];
+                    string[] pom = dijelovi[3].Split('.');
+                    var datumRodjenja = new DateTime(int.Parse(pom[2]), int.Parse(pom[1]), int.Parse(pom[0]));
+                    var brojPoena = int.Parse(dijelovi[4]);
+                    var brojAsistencija = int.Parse(dijelovi[5]);
+                    var brojSkokova = int.Parse(dijelovi[6]);
+                    Pol pol;
+                    // The sex field is the eighth column here but the seventh in the football file.
+                    if (dijelovi[7] == "m")
+                        pol = Pol.muski;
+                    else
+                        pol = Pol.zenski;
 
-                var noviKosarkas = new Kosarkas(reg, ime, prezime, datumRodjenja, pol,brojPoena,brojAsistencija,brojSkokova);
-                if (lista == null)
-                    lista = new Lista<Sportista>(noviKosarkas);
-                else
-                    lista.Add(noviKosarkas);
+                    var noviKosarkas = new Kosarkas(reg, ime, prezime, datumRodjenja, pol,brojPoena,brojAsistencija,brojSkokova);
+                    if (lista == null)
+                        lista = new Lista<Sportista>(noviKosarkas);
+                    else
+                        lista.Add(noviKosarkas);
 
+                }
             }
             if (this.lista != null)
                 this.Osvezi(this.listBox1, this.lista.VratiEnumeratorPremaSelekciji(x=> x is Kosarkas));
