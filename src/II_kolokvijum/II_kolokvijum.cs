@@ -20,8 +20,8 @@ namespace II_kolokvijum
             var danas = DateTime.Today;
             // The cutoff is today minus 20 years, so this returns true for anyone born after that
             // date, which means anyone younger than 20.
-            var dvadesetGodQmo = danas.AddYears(-20);
-            if(s.datumRodjenja > dvadesetGodQmo)
+            var prijeDvadesetGodina = danas.AddYears(-20);
+            if(s.datumRodjenja > prijeDvadesetGodina)
             {
                 return true;
             }
